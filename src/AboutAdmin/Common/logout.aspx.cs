@@ -1,0 +1,47 @@
+using System;
+using System.ComponentModel;
+using System.Web;
+using System.Web.SessionState;
+using System.Web.UI;
+using System.Web.UI.WebControls;
+using System.Web.UI.HtmlControls;
+
+namespace ZenmeNo.AboutAdmin
+{
+	/// <summary>
+	/// Summary description for logout.
+	/// </summary>
+	public class logout : System.Web.UI.Page
+	{
+		protected HtmlForm Form1;
+
+		protected void Page_Load(object sender, System.EventArgs e)
+		{
+		    Session["loginname"]=null;
+			Session["adminpower"]=null;
+			Session["adminchannel"]=null;
+			Session["admincheck"]=null;
+			Response.Redirect ("login.aspx");
+		}
+
+		#region Web Form Designer generated code
+		override protected void OnInit(EventArgs e)
+		{
+			//
+			// CODEGEN: This call is required by the ASP.NET Web Form Designer.
+			//
+			InitializeComponent();
+			base.OnInit(e);
+		}
+		
+		/// <summary>
+		///		Required method for Designer support - do not modify
+		///		the contents of this method with the code editor.
+		/// </summary>
+		private void InitializeComponent()
+		{    
+
+		}
+		#endregion
+	}
+}

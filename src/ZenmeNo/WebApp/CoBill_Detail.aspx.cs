@@ -1,0 +1,43 @@
+namespace ZenmeNo.WebApp
+{
+	using System;
+	using System.Web;
+	using System.Web.UI.WebControls;
+	using System.Web.UI.HtmlControls;
+
+	/// <summary>
+	///		CoBill_Detail 的摘要说明。
+	/// </summary>
+	public class CoBill_Detail : System.Web.UI.Page
+	{
+
+		protected System.Web.UI.HtmlControls.HtmlForm Form1;
+		protected System.Web.UI.WebControls.Label Label1;
+		protected ZenmeNo.WebData.userboardMenu userboardMenu1;
+		protected ZenmeNo.WebData.CoBillDetail CoBillDetail1;
+
+		protected void Page_Load(object sender, System.EventArgs e)
+		{
+		}
+
+		#region Web 窗体设计器生成的代码
+		override protected void OnInit(EventArgs e)
+		{
+			//
+			// CODEGEN: 该调用是 ASP.NET Web 窗体设计器所必需的。
+			//
+			InitializeComponent();
+			base.OnInit(e);
+		}
+		
+		/// <summary>
+		/// 设计器支持所需的方法 - 不要使用代码编辑器修改
+		/// 此方法的内容。
+		/// </summary>
+		private void InitializeComponent()
+		{    
+
+		}
+		#endregion
+	}
+}
