@@ -111,7 +111,7 @@ namespace ZenmeNo.AboutAdmin.AdminUser
 			if(tPassword.Text.Trim()=="")
 			{
 				string word=eword.Text.Trim();
-				password=word.Substring(8,word.Length-16);
+				password=word;
 			}
 			else
 			{

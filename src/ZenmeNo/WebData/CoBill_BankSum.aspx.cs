@@ -98,6 +98,8 @@ namespace ZenmeNo.WebApp
 		public void DataGrid_Page(object sender, System.Web.UI.WebControls.DataGridPageChangedEventArgs e)
 		{
 			DataGrid.CurrentPageIndex=e.NewPageIndex;
+			tCoFlag=rblCoFlag.SelectedValue;
+			tMonth=txtMonth.Text;
 			dsCoList=CoList.CoBankList("tBankList",tCoFlag,tMonth);
 			DataGrid.DataSource=dsCoList.Tables["tBankList"];
 			DataGrid.DataBind();

@@ -71,6 +71,8 @@ namespace ZenmeNo.WebData
                     DataSet dsUsername = new DataSet();
                     dsUsername = login.UsernameDet(username.Text.Trim(), "tUser");
                     Session["jusername"] = dsUsername.Tables["tUser"].Rows[0][1].ToString();
+                    Session["bankcode"] = dsUsername.Tables["tUser"].Rows[0][2].ToString() == "0" ? dsUsername.Tables["tUser"].Rows[0][3].ToString() : "0000";
+                    Session["bankname"] = dsUsername.Tables["tUser"].Rows[0][2].ToString() == "0" ? dsUsername.Tables["tUser"].Rows[0][4].ToString() : "";
                 }
                 Response.Redirect("CoBill_Query.aspx");
             }
