@@ -51,10 +51,12 @@ namespace ZenmeNo.AboutAdmin
 
 		protected void Button1_Click(object sender, System.EventArgs e)
 		{
-			//验证码
-			if(Session["CheckNum"]==null || checknum.Text.Trim()!=Session["CheckNum"].ToString())
+			//验证码只用一次，错了回到登录页取新的
+			object checkNum=Session["CheckNum"];
+			Session.Remove("CheckNum");
+			if(checkNum==null || checknum.Text.Trim()!=checkNum.ToString())
 			{
-				Response.Write("<script>alert('验证码输入错误,请重新输入!');history.back();</script>");
+				Response.Write("<script>alert('验证码输入错误,请重新输入!');location.href='login.aspx';</script>");
 				Response.End();
 			}
 
@@ -63,7 +65,7 @@ namespace ZenmeNo.AboutAdmin
 			int result=adminlogin.SelectUsernameA(count.Text.Trim(),hashedPass0);
 			if(result==0)
 			{
-				Response.Write("<script>alert('用户名或密码错误,请重新输入!');history.back();</script>");
+				Response.Write("<script>alert('用户名或密码错误,请重新输入!');location.href='login.aspx';</script>");
 				Response.End();
 			}
 

@@ -12,6 +12,10 @@ namespace ZenmeNo.AboutAdmin
 	{
 		protected void Page_Load(object sender, System.EventArgs e)
 		{
+			if(Session["loginname"]==null)
+			{
+				Response.Redirect("logine.aspx");
+			}
 		}
 
 		#region Web 窗体设计器生成的代码

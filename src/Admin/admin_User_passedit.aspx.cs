@@ -31,7 +31,10 @@ namespace ZenmeNo.AboutAdmin.AdminUser
        
 		protected void Page_Load(object sender, EventArgs e)
 		{
-
+			if(Session["loginname"]==null)
+			{
+				Response.Redirect("../logine.aspx");
+			}
 		}
 
 		#region Web Form Designer generated code

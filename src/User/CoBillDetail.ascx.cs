@@ -48,7 +48,7 @@ namespace ZenmeNo.WebData
             else
             {
                 DataSet dSet = new DataSet();
-                dSet = CoBillList.CoBillList("tCoList", Convert.ToString(Request.QueryString["id"]));
+                dSet = CoBillList.CoBillList("tCoList", Convert.ToString(Request.QueryString["id"]), Session["bankcode"].ToString());
 
                 // 通过DataSet 索引 DataView对象对象的第一行  
                 DataRowView myRowView = dSet.Tables["tCoList"].DefaultView[0];
@@ -59,7 +59,7 @@ namespace ZenmeNo.WebData
                 lblBillNum.Text = myRowView.Row["nBillNum"].ToString();
                 lblBarcode.Text = CoBillList.Get_BarcodeList(Convert.ToString(Request.QueryString["id"]));
                 lblMailMode.Text = myRowView.Row["tMailMode"].ToString();
-                lblSpecDate.Text = myRowView.Row["dSpecDate"].ToString().Substring(0, myRowView.Row["dSpecDate"].ToString().Length - 8);
+                lblSpecDate.Text = myRowView.Row["dSpecDate"].ToString().Length < 8 ? myRowView.Row["dSpecDate"].ToString() : myRowView.Row["dSpecDate"].ToString().Substring(0, myRowView.Row["dSpecDate"].ToString().Length - 8);
                 lblRemark.Text = myRowView.Row["tRemark"].ToString();
                 lblSpecCode.Text = myRowView.Row["tSpecCode"].ToString();
                 lblReplyMode.Text = myRowView.Row["tReplyMode"].ToString();

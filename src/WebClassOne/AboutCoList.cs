@@ -32,9 +32,10 @@ namespace WebClassOne
 				+MonthScope(1)+"and"+BankScope(2)+"order by c.tMonth desc,c.tId",tAcntNo,tMonth,tBankCode);
 		}
 
-		public DataSet CoBillList(string table,string tId)
+		//只查本行的对账单，全省查所有银行
+		public DataSet CoBillList(string table,string tId,string tBankCode)
 		{
-			return DbHelper.Fill(table,"select * from tCoList where tId=@p0",tId);
+			return DbHelper.Fill(table,"select * from tCoList c where c.tId=@p0 and"+BankScope(1),tId,tBankCode);
 		}
 
 		public string Get_AcntNoList(string tId)
@@ -68,27 +69,27 @@ namespace WebClassOne
 			return DbHelper.Scalar("select b.tName from tCoList c join tBank b on b.tBankCode=c.tBankCode where c.tId=@p0",tId);
 		}
 
-		//全省滞压总表：各行的滞压单量
+		//全省滞压总表：各行的滞压单量，全省一行为总数
 		public DataSet CoListUnfinishSum(string table)
 		{
-			return DbHelper.Fill(table,"select b.tBankCode,b.tName,(select count(*) from tCoList c where c.tBankCode=b.tBankCode and"+Unfinish+") as nUnfinish from tBank b order by b.tBankCode");
+			return DbHelper.Fill(table,"select b.tBankCode,b.tName,(select count(*) from tCoList c where (b.tBankCode='0000' or c.tBankCode=b.tBankCode) and"+Unfinish+") as nUnfinish from tBank b order by b.tBankCode");
 		}
 
 		//各行按标志与月份的对账单量
 		public DataSet CoBankList(string table,string tCoFlag,string tMonth)
 		{
-			return DbHelper.Fill(table,"select b.tBankCode,b.tName,(select count(*) from tCoList c where c.tBankCode=b.tBankCode and"+FlagScope(0)+"and"+MonthScope(1)+") as nCoNum from tBank b order by b.tBankCode",tCoFlag,tMonth);
+			return DbHelper.Fill(table,"select b.tBankCode,b.tName,(select count(*) from tCoList c where (b.tBankCode='0000' or c.tBankCode=b.tBankCode) and"+FlagScope(0)+"and"+MonthScope(1)+") as nCoNum from tBank b order by b.tBankCode",tCoFlag,tMonth);
 		}
 
 		public string Get_ReplyNum(string tBankCode,string tCoFlag,string tMonth)
 		{
-			return DbHelper.Scalar("select count(*) from tCoList c where not"+Unfinish+"and c.tBankCode=@p0 and"+FlagScope(1)+"and"+MonthScope(2),tBankCode,tCoFlag,tMonth);
+			return DbHelper.Scalar("select count(*) from tCoList c where not"+Unfinish+"and"+BankScope(0)+"and"+FlagScope(1)+"and"+MonthScope(2),tBankCode,tCoFlag,tMonth);
 		}
 
 		//回执率；没有对账单的银行为 0.00%
 		public string Get_ReplyRate(string tBankCode,string tCoFlag,string tMonth)
 		{
-			int nAll=Convert.ToInt32(DbHelper.Scalar("select count(*) from tCoList c where c.tBankCode=@p0 and"+FlagScope(1)+"and"+MonthScope(2),tBankCode,tCoFlag,tMonth));
+			int nAll=Convert.ToInt32(DbHelper.Scalar("select count(*) from tCoList c where"+BankScope(0)+"and"+FlagScope(1)+"and"+MonthScope(2),tBankCode,tCoFlag,tMonth));
 			int nReply=Convert.ToInt32(Get_ReplyNum(tBankCode,tCoFlag,tMonth));
 			return (nAll==0 ? 0 : nReply*100.0/nAll).ToString("0.00")+"%";
 		}

@@ -56,7 +56,11 @@ namespace ZenmeNo.Tests
             string wrong = ((int.Parse(browser.CheckCode()) + 1) % 10000).ToString("0000");
             browser.Post("count", "示例超管", "word", "zenmeno123", "checknum", wrong, "Button1", "登录");
             Assert.Contains("alert('验证码", browser.Html);
-            Assert.Contains("alert('用户名或密码错误", SignIn("示例超管", "nope").Html);
+
+            string form = browser.Get("AboutAdmin/login.aspx"), code = browser.CheckCode();
+            Assert.Contains("alert('用户名或密码错误", browser.Post("count", "示例超管", "word", "nope", "checknum", code, "Button1", "登录"));
+            browser.Html = form;
+            Assert.Contains("alert('验证码", browser.Post("count", "示例超管", "word", "zenmeno123", "checknum", code, "Button1", "登录"));
         }
 
         [Fact]
@@ -87,6 +91,7 @@ namespace ZenmeNo.Tests
         [Fact]
         public void EditAdminShowsStoredValuesAndSavesThem()
         {
+            site.Sql("insert or ignore into Admin_Channel values(9,'频道九','A0',1,'Admin/admin_admin.aspx');");
             var browser = SignIn("示例超管", "zenmeno123");
             AddAdmin(browser, "编辑丁", "0", "A01");
             string id = site.Sql("select AdminId from Admin_Infor where AdminName='编辑丁'");
@@ -95,6 +100,7 @@ namespace ZenmeNo.Tests
             Assert.Contains("value=\"a@b.cn\"", browser.Html);
             Assert.Contains("checked", Tag(browser.Html, "A01"));
             Assert.DoesNotContain("checked", Tag(browser.Html, "U01"));
+            Assert.DoesNotContain("checked", Tag(browser.Html, "A0"));
 
             browser.Post("word", "", "email", "d@e.cn", "power", "0", Box(browser.Html, "U01"), "U01", "Button1", "保存");
             Assert.Contains("管理员编辑成功", browser.Html);
@@ -189,10 +195,11 @@ namespace ZenmeNo.Tests
             var browser = SignIn("示例超管", "zenmeno123");
             browser.Get("AboutAdmin/logout.aspx");
             Assert.Equal("AboutAdmin/login.aspx", browser.Path);
-            browser.Get("AboutAdmin/Admin/admin_admin.aspx");
-            Assert.Equal("AboutAdmin/login.aspx", browser.Path);
-            browser.Get("AboutAdmin/AdminUser/admin_User.aspx");
-            Assert.Equal("AboutAdmin/login.aspx", browser.Path);
+            foreach (string page in new[] { "Admin/admin_admin.aspx", "AdminUser/admin_User.aspx", "mainboard.aspx", "Admin/admin_admin_passedit.aspx", "AdminUser/admin_User_passedit.aspx" })
+            {
+                browser.Get("AboutAdmin/" + page);
+                Assert.Equal("AboutAdmin/login.aspx", browser.Path);
+            }
         }
     }
 }

@@ -111,7 +111,13 @@ insert into tCoPhoneRec(tCoId,dCallDate,tPhoneNo,tContent,tRecordFile) values(1,
         [Fact]
         public void DetailShowsStatementAccountsBarcodesAndPhoneRecords()
         {
-            string html = SignIn("张三").Get("CoBill_Detail.aspx?id=1");
+            var browser = SignIn("张三");
+            Assert.Contains(">丙101<", browser.Get("CoBill_Detail.aspx?id=101"));
+            var error = Record.Exception(() => browser.Get("CoBill_Detail.aspx?id=2"));
+            Assert.DoesNotContain(">乙公司<", error == null ? browser.Html : error.Message);
+            Assert.Contains(">乙公司<", SignIn("李四").Get("CoBill_Detail.aspx?id=2"));
+
+            string html = browser.Get("CoBill_Detail.aspx?id=1");
             foreach (string value in new[] { "202611", "甲公司", "6222001,6222002", "首次", "BC001,BC002", "邮寄", "2026-11-05 ", "请核对", "S1", "B001", "13900000000" })
                 Assert.Contains(">" + value + "<", html);
             Assert.Contains("Select('/Record/r1.wav')", html);
@@ -134,6 +140,7 @@ insert into tCoPhoneRec(tCoId,dCallDate,tPhoneNo,tContent,tRecordFile) values(1,
             string html = SignIn("张三").Get("CoBill_UnfinishSum.aspx");
             Assert.Contains("<td>0101</td><td>城东支行</td><td>1</td>", html);
             Assert.Contains("<td>0102</td><td>城西支行</td><td>0</td>", html);
+            Assert.Contains("<td>0000</td><td>全省</td><td>3</td>", html);
         }
 
         [Fact]
@@ -143,7 +150,7 @@ insert into tCoPhoneRec(tCoId,dCallDate,tPhoneNo,tContent,tRecordFile) values(1,
             browser.Get("CoBill_BankSum.aspx");
             browser.Post("rblCoFlag", "", "txtMonth", "", "btnOK", "统计");
             Assert.Contains("<td>城西支行</td><td>1</td><td>1</td><td>100.00%</td>", browser.Html);
-            Assert.Contains("<td>全省</td><td>0</td><td>0</td><td>0.00%</td>", browser.Html);
+            Assert.Contains("<td>全省</td><td>17</td><td>14</td><td>82.35%</td>", browser.Html);
 
             browser.Post("rblCoFlag", "首次", "txtMonth", "202611", "btnOK", "统计");
             Assert.Contains("<td>城东支行</td><td>1</td><td>0</td><td>0.00%</td>", browser.Html);

@@ -73,7 +73,7 @@ namespace ZenmeNo.AboutAdmin.Admin
 				string managelimit=dsCH.Tables["Admin_Infor"].Rows[0][5].ToString(); 
 				for(int i=0;i<=managelist.Items.Count-1;i++)
 				{
-					int justindex=managelimit.IndexOf(managelist.Items[i].Value);
+					int justindex=Array.IndexOf(managelimit.Split(','),managelist.Items[i].Value);
 					if(justindex>=0) managelist.Items[i].Selected=true;
 				}
 			}

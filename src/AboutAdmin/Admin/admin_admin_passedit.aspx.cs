@@ -36,7 +36,10 @@ namespace ZenmeNo.AboutAdmin.Admin
 
 		protected void Page_Load(object sender, System.EventArgs e)
 		{
-			
+			if(Session["loginname"]==null)
+			{
+				Response.Redirect("../logine.aspx");
+			}
 		}
 
 		/// <summary>
