@@ -65,9 +65,9 @@ namespace ZenmeNo.WebData
 		{
             //对验证信息进行HASH加密
             string hashedPass0 = System.Web.Security.FormsAuthentication.HashPasswordForStoringInConfigFile(oldpass.Text.Trim(),"MD5");
-            string newpass1UI=hashedPass0.Substring(8,hashedPass0.Length-16);
+            string oldpassUI=hashedPass0.Substring(8,hashedPass0.Length-16);
 
-            int result=userjudge.PassJudge(Session["jusername"].ToString(),newpass1UI);
+            int result=userjudge.PassJudge(Session["jusername"].ToString(),oldpassUI);
             if(result==0)
             {
                  Response.Write("<script>alert('旧密码输入错误,请重新输入！');history.back();</script>");   
