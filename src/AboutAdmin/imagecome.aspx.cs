@@ -46,11 +46,9 @@ namespace ZenmeNo.AboutAdmin
 		protected void Page_Load(object sender, System.EventArgs e)
 		{
 			const string chars="0123456789";
-			string str;
-			str=MakePassword(chars,4);
-			Session["CheckNum"]=str.ToString();
+			string CheckCode=MakePassword(chars,4);
+			Session["CheckNum"]=CheckCode;
 			
-			string CheckCode = str.ToString();
 			string familyName = "宋体";
 			int emSize = 11;
 			int Width = 10 * CheckCode.Length;

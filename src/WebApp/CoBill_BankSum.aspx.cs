@@ -60,15 +60,11 @@ namespace ZenmeNo.WebApp
 
 		public string GetReplyNum(string tBankCodeA)
 		{
-			string tReplyNumA;
-			tReplyNumA=CoList.Get_ReplyNum(tBankCodeA.ToString(),tCoFlag,tMonth);
-			return tReplyNumA;			
+			return CoList.Get_ReplyNum(tBankCodeA,tCoFlag,tMonth);
 		}
 		public string GetReplyRate(string tBankCodeA)
 		{
-			string tReplyRate;
-			tReplyRate=CoList.Get_ReplyRate(tBankCodeA.ToString(),tCoFlag,tMonth);
-			return tReplyRate;			
+			return CoList.Get_ReplyRate(tBankCodeA,tCoFlag,tMonth);
 		}
 
 

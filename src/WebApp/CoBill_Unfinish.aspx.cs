@@ -84,16 +84,12 @@ namespace ZenmeNo.WebApp
 
 		public string GetContent(string tId)
 		{
-			string tContent;
-			tContent=CoList.Get_Content(tId.ToString());
-			return tContent;			
+			return CoList.Get_Content(tId);
 		}
 
 		public string GetDetailBank(string tId)
 		{
-			string tBankName;
-			tBankName=CoList.Get_BankName(tId.ToString());
-			return tBankName;
+			return CoList.Get_BankName(tId);
 		}
 
 		#endregion

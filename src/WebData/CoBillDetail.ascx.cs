@@ -48,16 +48,16 @@ namespace ZenmeNo.WebData
             else
             {
                 DataSet dSet = new DataSet();
-                dSet = CoBillList.CoBillList("tCoList", Convert.ToString(Request.QueryString["id"]), Session["bankcode"].ToString());
+                dSet = CoBillList.CoBillList("tCoList", Request.QueryString["id"], Session["bankcode"].ToString());
 
                 // 通过DataSet 索引 DataView对象对象的第一行  
                 DataRowView myRowView = dSet.Tables["tCoList"].DefaultView[0];
                 lblMonth.Text = myRowView.Row["tMonth"].ToString();
                 lblName.Text = myRowView.Row["tName"].ToString();
-                lblAcntNo.Text = CoBillList.Get_AcntNoList(Convert.ToString(Request.QueryString["id"]));
+                lblAcntNo.Text = CoBillList.Get_AcntNoList(Request.QueryString["id"]);
                 lblCoFlag.Text = myRowView.Row["tCoFlag"].ToString();
                 lblBillNum.Text = myRowView.Row["nBillNum"].ToString();
-                lblBarcode.Text = CoBillList.Get_BarcodeList(Convert.ToString(Request.QueryString["id"]));
+                lblBarcode.Text = CoBillList.Get_BarcodeList(Request.QueryString["id"]);
                 lblMailMode.Text = myRowView.Row["tMailMode"].ToString();
                 lblSpecDate.Text = myRowView.Row["dSpecDate"].ToString().Length < 8 ? myRowView.Row["dSpecDate"].ToString() : myRowView.Row["dSpecDate"].ToString().Substring(0, myRowView.Row["dSpecDate"].ToString().Length - 8);
                 lblRemark.Text = myRowView.Row["tRemark"].ToString();
@@ -72,7 +72,7 @@ namespace ZenmeNo.WebData
         }
         public void DataBindA()
         {
-            dsCoPhoneRec = CoBillList.CoPhoneRec("tCoPhoneRec", Convert.ToString(Request.QueryString["id"]));
+            dsCoPhoneRec = CoBillList.CoPhoneRec("tCoPhoneRec", Request.QueryString["id"]);
 
             DataGrid.DataSource = dsCoPhoneRec.Tables["tCoPhoneRec"];
             DataGrid.DataBind();

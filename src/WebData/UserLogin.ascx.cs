@@ -27,8 +27,7 @@ namespace ZenmeNo.WebData
                 this.password.Attributes["onkeydown"] = "if (event.keyCode==13){document.all.UserLogin1_LoginHavier.click();return false;}";
                 if (Request.UrlReferrer != null)
                 {
-                    string st = Request.UrlReferrer.ToString();
-                    string[] strUrlSplit = st.Split(new char[] { '/' });
+                    string[] strUrlSplit = Request.UrlReferrer.ToString().Split(new char[] { '/' });
                     Response.Cookies["lastlink"].Value = strUrlSplit[strUrlSplit.Length - 1];
                 }
             }
@@ -58,7 +57,7 @@ namespace ZenmeNo.WebData
             int users = login.UsernameCount(username.Text.Trim().Replace("'", "''"), pass2);
             if (users == 1)
             {
-                int Cookiedate = Convert.ToInt32(CookieDate.SelectedValue.ToString());
+                int Cookiedate = Convert.ToInt32(CookieDate.SelectedValue);
                 Cookiedate = 0;//固定为0
                 if (Cookiedate != 0)
                 {

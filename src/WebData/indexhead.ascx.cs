@@ -73,7 +73,7 @@ namespace ZenmeNo.WebData
             int users = login.UsernameCount(username.Text.Trim().Replace("'", "''"), pass2);
             if (users == 1)
             {
-                int Cookiedate = Convert.ToInt32(CookieDate.SelectedValue.ToString());
+                int Cookiedate = Convert.ToInt32(CookieDate.SelectedValue);
                 Cookiedate = 0;//固定为0
                 if (Cookiedate != 0)
                 {

@@ -90,8 +90,7 @@ namespace ZenmeNo.AboutAdmin.Admin
             }
             if (Labelist.Text != "")
             {
-                int lablength = Labelist.Text.Length;
-                Labelist.Text = Labelist.Text.Substring(0, lablength - 1);
+                Labelist.Text = Labelist.Text.Substring(0, Labelist.Text.Length - 1);
             }
             else
             {

@@ -129,8 +129,7 @@ namespace ZenmeNo.AboutAdmin.Admin
 			else
 			{
 				//对验证信息进行HASH加密
-				string hashedPass0 = System.Web.Security.FormsAuthentication.HashPasswordForStoringInConfigFile(word.Text.Trim(),"MD5");
-				editresult=hashedPass0;
+				editresult=System.Web.Security.FormsAuthentication.HashPasswordForStoringInConfigFile(word.Text.Trim(),"MD5");
 			}
 					
 					

@@ -110,13 +110,11 @@ namespace ZenmeNo.AboutAdmin.AdminUser
 			string password;
 			if(tPassword.Text.Trim()=="")
 			{
-				string word=eword.Text.Trim();
-				password=word;
+				password=eword.Text.Trim();
 			}
 			else
 			{
-				string password1=tPassword.Text.Trim();
-				string word=FormsAuthentication.HashPasswordForStoringInConfigFile(password1,"MD5");
+				string word=FormsAuthentication.HashPasswordForStoringInConfigFile(tPassword.Text.Trim(),"MD5");
 				password=word.Substring(8,word.Length-16);
 			}
             string OrgName = tBank.SelectedValue.Trim();

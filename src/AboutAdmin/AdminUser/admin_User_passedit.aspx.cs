@@ -76,7 +76,6 @@ namespace ZenmeNo.AboutAdmin.AdminUser
 				else
 				{
 					string XC_password=FormsAuthentication.HashPasswordForStoringInConfigFile(wordn.Text.Trim(),"MD5");
-					string dalXC_password=XC_password.Substring(8,XC_password.Length-16);
 					
 					int result1=channeltype.EditPass(Session["loginname"].ToString(),XC_password);
 					if(result1==1)
